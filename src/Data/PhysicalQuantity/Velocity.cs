@@ -70,14 +70,14 @@ namespace Brimerel.GCMS.Data.PhysicalQuantity
 		[XmlIgnoreAttribute]
         public Length PerMinute
 		{
-			get { return this.PerSecond / 60.0; }
+			get { return this.PerSecond * 60.0; }
 		}
 
 		/// <summary>PerHour</summary> 
 		[XmlIgnoreAttribute]
         public Length PerHour
 		{
-			get { return this.PerMinute / 60.0; }
+			get { return this.PerMinute * 60.0; }
 		}
 		#endregion PROPERTIES
 
