@@ -72,12 +72,11 @@ namespace Brimerel.GCMS.Controls
                     Controls.Add(lblSplash);
                     return;
                 }
-                Type type = Type.GetTypeFromProgID(value);
-                if (type == null)
-                    throw new InvalidOperationException("Unrecognized status control ProgID: " + value);
-
                 try
                 {
+                    Type type = Type.GetTypeFromProgID(value);
+                    if (type == null)
+                        throw new InvalidOperationException("Unrecognized status control ProgID: " + value);
 						  // COM types are hosted through AxHost. Other types must derive from
 						  // Control; otherwise the cast gives null, the next member access throws,
 						  // and the catch below restores the splash.
