@@ -1,5 +1,3 @@
-using System;
-
 namespace Brimerel.GCMS.Data.PhysicalQuantity
 {
 	/// <summary>
