@@ -1,7 +1,5 @@
 namespace Brimerel.GCMS.Controls
 {
-    using System;
-
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>

@@ -1,15 +1,11 @@
 namespace Brimerel.GCMS.Properties
 {
-    using System;
-
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
     internal class Resources
     {
         private static global::System.Resources.ResourceManager resourceMan;
-
-        private static global::System.Globalization.CultureInfo resourceCulture;
 
         internal Resources()
         {
@@ -31,21 +27,11 @@ namespace Brimerel.GCMS.Properties
         }
 
         /// <summary>
-        ///   Overrides the current thread's CurrentUICulture property for all
-        ///   resource lookups using this strongly typed resource class.
-        /// </summary>
-        internal static global::System.Globalization.CultureInfo Culture
-        {
-            get { return resourceCulture; }
-            set { resourceCulture = value; }
-        }
-
-        /// <summary>
         ///   Looks up a localized string similar to Negative.
         /// </summary>
         internal static string Boolean_Negative
         {
-            get { return ResourceManager.GetString("Boolean_Negative", resourceCulture); }
+            get { return ResourceManager.GetString("Boolean_Negative"); }
         }
 
         /// <summary>
@@ -53,7 +39,7 @@ namespace Brimerel.GCMS.Properties
         /// </summary>
         internal static string Boolean_No
         {
-            get { return ResourceManager.GetString("Boolean_No", resourceCulture); }
+            get { return ResourceManager.GetString("Boolean_No"); }
         }
 
         /// <summary>
@@ -61,7 +47,7 @@ namespace Brimerel.GCMS.Properties
         /// </summary>
         internal static string Boolean_Off
         {
-            get { return ResourceManager.GetString("Boolean_Off", resourceCulture); }
+            get { return ResourceManager.GetString("Boolean_Off"); }
         }
 
         /// <summary>
@@ -69,7 +55,7 @@ namespace Brimerel.GCMS.Properties
         /// </summary>
         internal static string Boolean_On
         {
-            get { return ResourceManager.GetString("Boolean_On", resourceCulture); }
+            get { return ResourceManager.GetString("Boolean_On"); }
         }
 
         /// <summary>
@@ -77,7 +63,7 @@ namespace Brimerel.GCMS.Properties
         /// </summary>
         internal static string Boolean_Positive
         {
-            get { return ResourceManager.GetString("Boolean_Positive", resourceCulture); }
+            get { return ResourceManager.GetString("Boolean_Positive"); }
         }
 
         /// <summary>
@@ -85,7 +71,7 @@ namespace Brimerel.GCMS.Properties
         /// </summary>
         internal static string Boolean_Yes
         {
-            get { return ResourceManager.GetString("Boolean_Yes", resourceCulture); }
+            get { return ResourceManager.GetString("Boolean_Yes"); }
         }
     }
 }

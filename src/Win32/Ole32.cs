@@ -51,7 +51,6 @@ namespace Brimerel.GCMS.Win32
       /// Opens the root storage of a compound file. A failing HRESULT becomes an exception.
       /// </summary>
       [DllImport("ole32.dll", PreserveSig = false)]
-      [return: MarshalAs(UnmanagedType.Interface)]
       public static extern IStorage StgOpenStorage([MarshalAs(UnmanagedType.LPWStr)] string pwcsName, IStorage pstgPriority, StgMode grfMode, IntPtr snbExclude, int reserved);
    }
 }
