@@ -46,6 +46,9 @@ namespace Brimerel.GCMS.Tests
                 Assert.Empty(list.Items);
                 Assert.Equal(-1, list.SelectedIndex);
                 Assert.Null(list.SelectedItem);
+
+                list.Size = new Size(360, 80);
+                Assert.Equal(list.Width, list.Controls[0].Width);
             }
         }
 
@@ -74,6 +77,9 @@ namespace Brimerel.GCMS.Tests
                 combo.ClearItems();
                 Assert.Empty(combo.Items);
                 Assert.Null(combo.SelectedItem);
+
+                combo.Size = new Size(360, 30);
+                Assert.Equal(combo.Width, combo.Controls[0].Width);
             }
         }
 
