@@ -52,6 +52,17 @@ namespace Brimerel.GCMS.Tests
         }
 
         [Fact]
+        public void FallingAtNegativeRateTakesPositiveTime()
+        {
+            var flow = new VolumeFlowRamp(VolumeFlowRate.FromMilPerMinutePerMinute(-0.5), VolumeFlow.FromMilPerMinute(1), TimeSpan.Zero);
+            Assert.Equal(TimeSpan.FromMinutes(4), flow.CalcRampTime(VolumeFlow.FromMilPerMinute(3)));
+            var cooling = new TemperatureRamp(TemperatureRate.FromCelsiusPerMinute(-10), Temperature.FromCelsius(50), TimeSpan.Zero);
+            Assert.Equal(TimeSpan.FromMinutes(15), cooling.CalcRampTime(Temperature.FromCelsius(200)));
+            var drop = new PressureRamp(PressureRate.FromKPAperMinute(-10), Pressure.FromKPA(50), TimeSpan.Zero);
+            Assert.Equal(TimeSpan.FromMinutes(5), drop.CalcRampTime(Pressure.FromKPA(100)));
+        }
+
+        [Fact]
         public void CloneCopiesEachRamp()
         {
             var original = OvenProgram();

@@ -232,13 +232,12 @@ namespace Brimerel.GCMS.Data.PhysicalQuantity
 		}
 
 		/// <summary>
-		/// The absolute span makes falling and rising steps take the same positive time, while the
-		/// sign of the rate passes into the result. A zero rate with a nonzero span makes
-		/// TimeSpan.FromMinutes throw.
+		/// The absolute quotient makes falling and rising steps take the same positive time, whatever
+		/// the sign of the rate. A zero rate with a nonzero span makes TimeSpan.FromMinutes throw.
 		/// </summary>
 		public TimeSpan CalcTime(Pressure span)
 		{
-			return TimeSpan.FromMinutes(Math.Abs(span.KPA) / PerMinute.KPA);
+			return TimeSpan.FromMinutes(Math.Abs(span.KPA / PerMinute.KPA));
 		}
 	}
 }

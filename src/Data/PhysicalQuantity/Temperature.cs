@@ -222,9 +222,9 @@ namespace Brimerel.GCMS.Data.PhysicalQuantity
 		/// </summary>
 		public TemperatureSpan Multiply(TimeSpan time) { return TemperatureSpan.FromCelsius(PerSecond.Celsius * time.TotalSeconds); }
 		/// <summary>
-		/// The absolute span lets a cooling step with a positive rate take positive time. For
-		/// example 200 °C down to 50 °C at 10 °C/min gives 15 min.
+		/// The absolute quotient lets a cooling step take positive time, whatever the sign of the
+		/// rate. For example 200 °C down to 50 °C at 10 °C/min gives 15 min.
 		/// </summary>
-		public TimeSpan CalcTime(TemperatureSpan span) { return TimeSpan.FromMinutes(Math.Abs(span.Celsius) / PerMinute.Celsius); }
+		public TimeSpan CalcTime(TemperatureSpan span) { return TimeSpan.FromMinutes(Math.Abs(span.Celsius / PerMinute.Celsius)); }
 	}
 }

@@ -98,10 +98,10 @@ namespace Brimerel.GCMS.Data.PhysicalQuantity
 		/// <returns></returns>
 		public TimeSpan CalcTime(VolumeFlow span)
         {
-			// Only the target's sign is dropped, so the ramp's sign carries into the time. For
+			// Both signs are dropped, so a falling ramp still takes positive time. For
 			// example, reaching 5 mL/min at 2 mL/min/min takes 2.5 minutes. A zero ramp makes the
 			// minutes infinite or NaN, which TimeSpan.FromMinutes rejects with an exception.
-			return TimeSpan.FromMinutes(Math.Abs(span.MilPerMinute) / this.PerMinute.MilPerMinute);
+			return TimeSpan.FromMinutes(Math.Abs(span.MilPerMinute / this.PerMinute.MilPerMinute));
         }
 		#endregion
 	}
