@@ -223,7 +223,10 @@ namespace Brimerel.GCMS.Data
          {
             try
             {
-               Write(ioStream);
+               if (!Write(ioStream))
+               {
+                  return null;
+               }
                // ToArray returns every byte written, whatever the current Position is.
                return ioStream.ToArray();
             }

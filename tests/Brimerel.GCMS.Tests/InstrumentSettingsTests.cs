@@ -43,6 +43,10 @@ namespace Brimerel.GCMS.Tests
         }
     }
 
+    public class DerivedOvenMethod : OvenMethod
+    {
+    }
+
     public class UnnamedSettings : InstrumentSettings<UnnamedSettings>
     {
     }
@@ -81,6 +85,7 @@ namespace Brimerel.GCMS.Tests
             Assert.Null(OvenMethod.ReadXML((string)null));
             Assert.Null(OvenMethod.ReadXML(string.Empty));
             Assert.False(OvenMethod.Sample().Write(new MemoryStream(new byte[0], false)));
+            Assert.Null(new DerivedOvenMethod().Serialize());
 
             string xml;
             OvenMethod.Sample().WriteXML(out xml);
