@@ -98,9 +98,11 @@ namespace Brimerel.GCMS.Controls
                 }
                 catch
                 {
-                    // On any failure the half-built control is dropped, the splash label is shown
+                    // On any failure the half-built control is disposed, the splash label is shown
                     // again, and the exception still reaches the caller.
                     Controls.Clear();
+                    if (m_control != null)
+                        m_control.Dispose();
                     m_control = null;
                     Controls.Add(lblSplash);
                     throw;

@@ -63,10 +63,14 @@ namespace Brimerel.GCMS.ExtensionMethods
             string managerKey = enumType.Namespace + "," + enumType.Assembly.FullName;
 
             ResourceManager manager;
-            if (!ResManagers.TryGetValue(managerKey, out manager))
+            // The cache is shared by every thread, so lookups and additions take turns on it.
+            lock (ResManagers)
             {
-               manager = new ResourceManager(enumType.Namespace + ".Enumerations", enumType.Assembly);
-               ResManagers[managerKey] = manager;
+               if (!ResManagers.TryGetValue(managerKey, out manager))
+               {
+                  manager = new ResourceManager(enumType.Namespace + ".Enumerations", enumType.Assembly);
+                  ResManagers[managerKey] = manager;
+               }
             }
 
             // A nested enum's key keeps its outer type with "+". For example, Mode nested in class

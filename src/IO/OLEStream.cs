@@ -315,13 +315,19 @@ namespace Brimerel.GCMS.IO
 
       protected override void Dispose(bool disposing)
       {
-         // Dispose commits and then releases the wrapper. A second Dispose, or a Dispose after
-         // Detach, skips both steps.
+         // Dispose commits and then releases the wrapper, even when the commit fails. A second
+         // Dispose, or a Dispose after Detach, skips both steps.
          if (disposing && !IsDisposed)
          {
-            Flush();
-            Marshal.ReleaseComObject(m_stream);
-            m_stream = null;
+            try
+            {
+               Flush();
+            }
+            finally
+            {
+               Marshal.ReleaseComObject(m_stream);
+               m_stream = null;
+            }
          }
          base.Dispose(disposing);
       }
