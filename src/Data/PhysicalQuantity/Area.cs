@@ -14,12 +14,12 @@ namespace Brimerel.GCMS.Data.PhysicalQuantity
 		/// </summary>
 		private double m_squareMeters;
 		/// <summary>
-		/// These are the squares of 0.3048 m per foot and 0.0254 m per inch. The acre value is
-		/// 43,560 square feet times the square-foot factor.
+		/// A square foot is the square of Length's foot, a square inch is 1/144 of a square foot,
+		/// and an acre is 43,560 square feet.
 		/// </summary>
-		private const double SquareMetersPerSquareFoot = 0.09290303999999998;
-		private const double SquareMetersPerSquareInch = 0.0006451599999999999;
-		private const double SquareMetersPerAcre = 4046.8564223999992;
+		private const double SquareMetersPerSquareFoot = Length.MetersPerFoot * Length.MetersPerFoot;
+		private const double SquareMetersPerSquareInch = SquareMetersPerSquareFoot / 144;
+		private const double SquareMetersPerAcre = 43560 * SquareMetersPerSquareFoot;
 
 		private Area(double squareMeters)
 		{

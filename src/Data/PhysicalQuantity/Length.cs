@@ -15,8 +15,8 @@ namespace Brimerel.GCMS.Data.PhysicalQuantity
         /// so setting Feet replaces the meters value.
         /// </summary>
         internal const double MetersPerInch = 0.0254;
-        internal const double MetersPerFoot = 0.30479999999999996;
-        internal const double MetersPerMile = 1609.3439999999998;
+        internal const double MetersPerFoot = 12 * MetersPerInch;
+        internal const double MetersPerMile = FeetPerMile * MetersPerFoot;
         const double FeetPerMile = 5280.0;
 
         double m_meters;

@@ -11,10 +11,10 @@ namespace Brimerel.GCMS.Data.PhysicalQuantity
 		private const double LitersPerCubicMeter = 1000;
 
 		/// <summary>LitersPerCubicFoot</summary>
-		private const double LitersPerCubicFoot = 28.31684659199999;
+		private const double LitersPerCubicFoot = Length.MetersPerFoot * Length.MetersPerFoot * Length.MetersPerFoot * LitersPerCubicMeter;
 
 		/// <summary>LitersPerCubicInch</summary>
-		private const double LitersPerCubicInch = 0.016387063999999993;
+		private const double LitersPerCubicInch = LitersPerCubicFoot / 1728;
 
 		/// <summary>LitersPerGallon</summary>
 		private const double LitersPerGallon = 3.785411784;
