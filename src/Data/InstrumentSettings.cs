@@ -34,7 +34,7 @@ namespace Brimerel.GCMS.Data
                // or false.
                throw new InvalidOperationException("No InstrumentName attribute on instrument method class");
             }
-            return (attributes[0] as InstrumentNameAttribute).InstrumentName; ;
+            return (attributes[0] as InstrumentNameAttribute).InstrumentName;
          }
       }
 
