@@ -60,12 +60,7 @@ namespace Brimerel.GCMS.Data.PhysicalQuantity
         /// </summary>
         public TimeSpan CalcRampTime(TValue startValue)
         {
-            TValueRate rate = this.Rate;
-            TValue finalValue = this.FinalValue;
-            TValueSpan span = finalValue.Subtract(startValue);
-            TimeSpan time = rate.CalcTime(span);
-
-            return time;
+            return this.Rate.CalcTime(this.FinalValue.Subtract(startValue));
         }
     }
 
