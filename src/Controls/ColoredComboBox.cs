@@ -157,7 +157,7 @@ namespace Brimerel.GCMS.Controls
             }
         }
 
-        private void listBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Important! Don't use the actual event arguments provided
             if (SelectedIndexChanged != null)
@@ -228,7 +228,7 @@ namespace Brimerel.GCMS.Controls
             comboBox.FormattingEnabled = true;
             comboBox.Name = "comboBox";
             comboBox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(comboBox_DrawItem);
-            comboBox.SelectedIndexChanged += new System.EventHandler(listBox_SelectedIndexChanged);
+            comboBox.SelectedIndexChanged += new System.EventHandler(comboBox_SelectedIndexChanged);
             // 
             // ColoredComboBox
             // 
